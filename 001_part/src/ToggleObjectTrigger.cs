@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ToggleObjectTrigger : MonoBehaviour {
+	// Use this for initialization
+	void Awake () {
+	GetComponent<Renderer>().enabled = false;
+	}
+	
+	void OnTriggerEnter()
+	{
+	GetComponent<Renderer>().enabled = true;
+	}
+
+	void OnTriggerExit ()
+	{
+	GetComponent<Renderer>().enabled = false;
+	}
+}
