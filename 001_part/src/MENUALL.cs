@@ -383,12 +383,12 @@ public class MENUALL : MonoBehaviour {
 					arcademode.SetActive(true);
 					menu_mode = "arcade";
 					StaticRaceClass.menumode = "arcade";
-					// The loop starts at 1, so element 0 keeps its current state and has to be
-					// active for the first track to show.
+					// The loop starts at 1 and track 0 is shown after it, as Start does.
 					trackindex = 0;
 					for(int i=1; i<tracks_choose.GetLength(0); i++){
 						tracks_choose[i].SetActive(false);
 					}
+					tracks_choose[0].SetActive(true);
 					lanimator.dripPlaying = false;
 				}
 				if(hit.collider.name == "BACKTOMAIN"){
@@ -571,9 +571,8 @@ public class MENUALL : MonoBehaviour {
 						StaticRaceClass.players2car = cars_choose[carindex];
 						StaticRaceClass.pl2_color = colors[colorindex];
 					}
-					// Integer Random.Range excludes its upper bound. With 6 colours this picks an
-					// index from 0 to 4.
-					colorindex = UnityEngine.Random.Range(0,colors.GetLength(0)-1);
+					// Integer Random.Range excludes its upper bound, so any colour can be picked.
+					colorindex = UnityEngine.Random.Range(0,colors.GetLength(0));
 					aimaterial.color = colors[colorindex];
 					// Modes 4 and 5 come only from 2PLAYERS. In those modes the first confirmation
 					// stores player 1 and returns to car selection, and the second stores player 2
@@ -641,8 +640,8 @@ public class MENUALL : MonoBehaviour {
 				// owned cars.
 				if(hit.collider.name == "SSELECTCAR"){
 					lanimator.dripPlaying = true;
-					carindex = 0;
 					StaticRaceClass.loadprogress();
+					carindex = StaticRaceClass.mygame.careerselectedcar;
 					careermode.SetActive(false);
 					Destroy(GameObject.FindGameObjectWithTag("Player"));
 					careercarspawnnpreload(StaticRaceClass.mygame.careerselectedcar);
@@ -982,7 +981,7 @@ public class MENUALL : MonoBehaviour {
 					StaticRaceClass.leveltoload = pbal.leveltoload;
 					careercareer.SetActive(false);
 					menu_mode = "career";
-					colorindex = UnityEngine.Random.Range(0,colors.GetLength(0)-1);
+					colorindex = UnityEngine.Random.Range(0,colors.GetLength(0));
 					aimaterial.color = colors[colorindex];
 					lanimator.dripPlaying = false;
 					splashscreen.SetActive(true);
@@ -1191,13 +1190,15 @@ public class MENUALL : MonoBehaviour {
 			}
 	}
 	/// <summary>
-	/// Stock means selling the owned stage for its full listed price, shown with "+". When the car
-	/// is already stock nothing is enabled here, so BUYTUNE stays as tuningmodesloader left it.
+	/// Stock means selling the owned stage for its full listed price, shown with "+". BUYTUNE starts
+	/// greyed, as tuningmodesloader leaves it, and stays so when the car is already stock.
 	/// </summary>
 	void tuningstockselecter(){
 			tuningstage = "STOCK";
 			Color tuningrelated = Color.white;
 			Color tuningrelatedgray = Color.gray;
+			buytune.color = tuningrelatedgray;
+			buytune.GetComponent<Collider>().enabled = false;
 			stock.SetActive(true);
 			stage1.SetActive(false);
 			stage2.SetActive(false);
@@ -1247,13 +1248,13 @@ public class MENUALL : MonoBehaviour {
 					break;
 				case "tires":
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_grip1){
-						tuninginfo.text = tuninginfo.text +" +"+GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash1;
+						tuninginfo.text = tuninginfo.text +" +"+GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash1+" Cr";
 						buytune.color = tuningrelated;
 						buytune.GetComponent<Collider>().enabled = true;
 					}
 					else{
 						if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_grip2){
-						tuninginfo.text = tuninginfo.text +" +"+GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash2;
+						tuninginfo.text = tuninginfo.text +" +"+GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash2+" Cr";
 						buytune.color = tuningrelated;
 						buytune.GetComponent<Collider>().enabled = true;
 						}
@@ -1271,6 +1272,8 @@ public class MENUALL : MonoBehaviour {
 		tuningstage = "STAGE1";
 			Color tuningrelated = Color.white;
 			Color tuningrelatedgray = Color.gray;
+			buytune.color = tuningrelatedgray;
+			buytune.GetComponent<Collider>().enabled = false;
 			stock.SetActive(false);
 			stage1.SetActive(true);
 			stage2.SetActive(false);
@@ -1364,6 +1367,8 @@ public class MENUALL : MonoBehaviour {
 		tuningstage = "STAGE2";
 			Color tuningrelated = Color.white;
 			Color tuningrelatedgray = Color.gray;
+			buytune.color = tuningrelatedgray;
+			buytune.GetComponent<Collider>().enabled = false;
 			stock.SetActive(false);
 			stage1.SetActive(false);
 			stage2.SetActive(true);

@@ -12,7 +12,7 @@ public static float timer;
 public static bool win;
 public static bool draw;
 
-public static string menumode;
+public static string menumode = "main";
 public static int mode;
 public static float rplace ;
 public static int rcar;
