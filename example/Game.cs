@@ -213,6 +213,7 @@ public class Game {
 		string[] words = command.Trim().Split(new char[] { ' ' }, 2);
 		string name = words.Length > 1 ? words[1] : "";
 		GameObject target = GameObject.Find(name);
+		GameObject car = GameObject.FindGameObjectWithTag("Player");
 		float seconds;
 		if ((words[0] == "tap" || words[0] == "touch" || words[0] == "enter" || words[0] == "leave") && target == null) return name + " is not on screen\n";
 		switch (words[0]) {
@@ -242,7 +243,8 @@ public class Game {
 				break;
 			case "enter":
 			case "leave":
-				target.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>());
+				if (car == null) return "no car is on screen\n";
+				target.SendMessage(words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", car.GetComponent<Collider>());
 				Wait(Frame);
 				break;
 			default:

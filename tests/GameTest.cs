@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -16,6 +17,7 @@ public abstract class GameTest {
 		AudioListener.pause = false;
 		Host.quit = false;
 		Input.touches = new Touch[0];
+		foreach (GameObject go in new List<GameObject>(Host.scene)) Object.Destroy(go);
 		game = new Game();
 	}
 

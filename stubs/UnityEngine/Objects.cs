@@ -116,8 +116,6 @@ public class GameObject : Object {
 		return part;
 	}
 
-	public void SendMessage(string methodName) { SendMessage(methodName, null); }
-
 	// Calls the method on each script of the object, with or without the value as it takes it.
 	public void SendMessage(string methodName, object value) {
 		foreach (Component part in components.ToArray()) {
@@ -151,7 +149,7 @@ public class GameObject : Object {
 public class Component : Object {
 	public GameObject gameObject { get; internal set; }
 	public Transform transform { get { return gameObject.transform; } }
-	public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+	public string tag { get { return gameObject.tag; } }
 	public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 	public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 }
@@ -175,7 +173,7 @@ public class Transform : Component {
 	Transform parentTransform;
 	internal readonly List<Transform> children = new List<Transform>();
 
-	public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+	public Transform parent { get { return parentTransform; } }
 
 	public void SetParent(Transform newParent) {
 		if (parentTransform != null) parentTransform.children.Remove(this);

@@ -22,11 +22,10 @@ public static class Time {
 }
 
 public static class Application {
-	static string dataPath = ".";
 	internal static string levelToLoad;
 
-	// The current directory, unless the host sets another.
-	public static string persistentDataPath { get { return dataPath; } set { dataPath = value; } }
+	// The current directory.
+	public static string persistentDataPath { get { return "."; } }
 	public static string loadedLevelName { get; internal set; }
 
 	// Carried out at the end of the frame by Host.RunFrame.

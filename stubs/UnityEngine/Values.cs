@@ -64,7 +64,6 @@ public struct Ray {
 public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 public struct Touch {
-	public int fingerId;
 	public Vector2 position;
 	public TouchPhase phase;
 }
