@@ -74,6 +74,11 @@ public class CareerTests : GameTest {
 			Assert.Contains("CREDITS " + move.credits + " Cr", Do("tap ENGINE", "tap " + move.stage, "tap BUYTUNE"));
 			Assert.Equal(move.credits, Saved().careercash);
 		}
+		Do("tap ENGINE", "tap STAGE1", "tap BUYTUNE");
+		SaveCredits(1499);
+		Assert.Contains("BUYTUNE (grey) | * stage 2 | SELECTED 1500 Cr", Do("tap ENGINE", "tap STAGE2"));
+		Do("tap BUYTUNE");
+		Assert.Equal(1499, Saved().careercash);
 	}
 
 	[Fact]
@@ -102,5 +107,7 @@ public class CareerTests : GameTest {
 		Assert.Contains("level choosecar", Do("tap CRACE"));
 		Assert.Contains("TRACK docks", Do("tap CNEXTTRACK"));
 		Assert.Contains("TRACK summit", Do("tap CPREVIOUSTRACK"));
+		Assert.Contains("CRACE | CBACKTOCR | CREDITS 7000 Cr | TRACK docks", Do("tap CBACKTOCR", "tap SRACE"));
+		Assert.Contains("level docks", Do("tap CRACE"));
 	}
 }

@@ -8,7 +8,9 @@ public class ProgressTests : GameTest {
 		Assert.Equal(10000, save.careercash);
 		Assert.True(save.audio && save.tractioncontrol && save.abs && !save.accelerometr && !save.highgraphics);
 		save.careercash = 4321;
+		save.cashhash = 4321.GetHashCode().ToString();
 		save.careerracewins = 3;
+		save.racewinhash = 3.GetHashCode().ToString();
 		StaticRaceClass.saveprogress();
 		StaticRaceClass.mygame = null;
 		Assert.Equal(4321, Saved().careercash);
@@ -28,7 +30,7 @@ public class ProgressRuleTests : GameTest {
 	}
 
 	[Fact]
-	public void ChangedCreditsOrWinsAreResetWhenTheSaveHoldsLists() {
+	public void ChangedCreditsOrWinsAreReset() {
 		SaveTampered(true);
 		Save save = Saved();
 		Assert.Equal(10000, save.careercash);
@@ -36,7 +38,7 @@ public class ProgressRuleTests : GameTest {
 		Assert.True(save.audio);
 		Assert.Equal(10000, Saved().careercash);
 		SaveTampered(false);
-		Assert.Equal(99999, Saved().careercash);
+		Assert.Equal(10000, Saved().careercash);
 		Assert.True(StaticRaceClass.hashcheck_int(5, 5.GetHashCode().ToString()));
 		Assert.False(StaticRaceClass.hashcheck_int(6, 5.GetHashCode().ToString()));
 	}

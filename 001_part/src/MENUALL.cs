@@ -643,7 +643,7 @@ public class MENUALL : MonoBehaviour {
 					StaticRaceClass.loadprogress();
 					carindex = StaticRaceClass.mygame.careerselectedcar;
 					careermode.SetActive(false);
-					Destroy(GameObject.FindGameObjectWithTag("Player"));
+					DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));
 					careercarspawnnpreload(StaticRaceClass.mygame.careerselectedcar);
 					careergetcarinfo();
 					careerchosecar.SetActive(true);
@@ -675,6 +675,16 @@ public class MENUALL : MonoBehaviour {
 					}
 					career_track_choose[0].SetActive(true);
 					trackindex = 0;
+					// CRACE may still be greyed from a locked track shown before.
+					GameObject crace = GameObject.Find("CRACE");
+					if(career_track_choose[trackindex].GetComponent<personalbestandloader>().racestounlock > StaticRaceClass.mygame.careerracewins){
+						crace.GetComponent<TextMesh>().color = Color.gray;
+						crace.GetComponent<Collider>().enabled = false;
+					}
+					else{
+						crace.GetComponent<TextMesh>().color = Color.white;
+						crace.GetComponent<Collider>().enabled = true;
+					}
 					// Set here for the race list; CRACE then overwrites it from the chosen track.
 					StaticRaceClass.careerrace = true;
 					Destroy(GameObject.FindGameObjectWithTag("Player"));
@@ -803,7 +813,7 @@ public class MENUALL : MonoBehaviour {
 				}
 				if(hit.collider.name == "PNEXTCAR"){
 					lanimator.dripPlaying = true;
-					Destroy(GameObject.FindGameObjectWithTag("Player"));
+					DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));
 					// Wraps over the owned cars. With 3 cars, next from 2 goes to 0.
 					if(carindex >= StaticRaceClass.mygame.playercars.Count-1){
 						carindex = 0;
@@ -817,7 +827,7 @@ public class MENUALL : MonoBehaviour {
 				}
 				if(hit.collider.name == "PPREVIOUSCAR"){
 					lanimator.dripPlaying = true;
-					Destroy(GameObject.FindGameObjectWithTag("Player"));
+					DestroyImmediate(GameObject.FindGameObjectWithTag("Player"));
 					carindex --;
 					if(carindex < 0){
 						carindex = StaticRaceClass.mygame.playercars.Count-1;
@@ -1361,7 +1371,8 @@ public class MENUALL : MonoBehaviour {
 	}
 	/// <summary>
 	/// From stock the price is ecash2 and needs careercash &gt;= ecash2. From stage 1 the cost
-	/// shown is ecash2 - ecash1. When stage 2 is already owned, buying is disabled.
+	/// shown is ecash2 - ecash1, and needs that much. When stage 2 is already owned, buying is
+	/// disabled.
 	/// </summary>
 	void tuningstage2selecter(){
 		tuningstage = "STAGE2";
@@ -1384,8 +1395,10 @@ public class MENUALL : MonoBehaviour {
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_engine1){
 						tuninginfo.text = tuninginfo.text +" "+(GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().ecash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().ecash1)+" Cr";
-						buytune.color = tuningrelated;
-						buytune.GetComponent<Collider>().enabled = true;
+						if(StaticRaceClass.mygame.careercash >= (GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().ecash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().ecash1)){
+							buytune.color = tuningrelated;
+							buytune.GetComponent<Collider>().enabled = true;
+						}
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_engine2){
 						buytune.color = tuningrelatedgray;
@@ -1404,8 +1417,10 @@ public class MENUALL : MonoBehaviour {
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_weight1){
 						tuninginfo.text = tuninginfo.text +" "+(GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().wcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().wcash1)+" Cr";
-						buytune.color = tuningrelated;
-						buytune.GetComponent<Collider>().enabled = true;
+						if(StaticRaceClass.mygame.careercash >= (GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().wcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().wcash1)){
+							buytune.color = tuningrelated;
+							buytune.GetComponent<Collider>().enabled = true;
+						}
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_weight2){
 						buytune.color = tuningrelatedgray;
@@ -1424,8 +1439,10 @@ public class MENUALL : MonoBehaviour {
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_drivetrain1){
 						tuninginfo.text = tuninginfo.text +" "+(GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().dcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().dcash1)+" Cr";
-						buytune.color = tuningrelated;
-						buytune.GetComponent<Collider>().enabled = true;
+						if(StaticRaceClass.mygame.careercash >= (GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().dcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().dcash1)){
+							buytune.color = tuningrelated;
+							buytune.GetComponent<Collider>().enabled = true;
+						}
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_drivetrain2){
 						buytune.color = tuningrelatedgray;
@@ -1443,8 +1460,10 @@ public class MENUALL : MonoBehaviour {
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_grip1){
 						tuninginfo.text = tuninginfo.text +" "+(GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash1)+" Cr";
-						buytune.color = tuningrelated;
-						buytune.GetComponent<Collider>().enabled = true;
+						if(StaticRaceClass.mygame.careercash >= (GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash2-GameObject.FindGameObjectWithTag("Player").GetComponent<carstuningandcash>().gcash1)){
+							buytune.color = tuningrelated;
+							buytune.GetComponent<Collider>().enabled = true;
+						}
 					}
 					if(StaticRaceClass.mygame.playercars[StaticRaceClass.mygame.careerselectedcar].car_grip2){
 						buytune.color = tuningrelatedgray;

@@ -44,7 +44,7 @@ public GameObject pause;
 		{
 			Time.timeScale = 0;
 			//определим откуда было касание и нужно ли оно
-  			react_timer-=0.05f;
+  			react_timer-=Time.unscaledDeltaTime;
   			if(react_timer<=0.0f)
   			{
   				if(Input.GetMouseButton(0))

@@ -57,11 +57,12 @@ public static void loadprogress()
 mygame = new Save();
 	if (File.Exists(filePath))
 	   {
-           Stream stream = File.Open(filePath, FileMode.Open);
+           using(Stream stream = File.Open(filePath, FileMode.Open)){
            BinaryFormatter bf = new BinaryFormatter();
  
            mygame = (Save)bf.Deserialize(stream);
            stream.Close();
+           }
 	   }
 	else
 	{
@@ -87,8 +88,6 @@ mygame = new Save();
 	saveprogress();
 	}
 
-if(mygame.playercars != null && mygame.trackrecords != null)
-    {	
 	if(!hashcheck_int(mygame.careerracewins,mygame.racewinhash) || !hashcheck_int(mygame.careercash,mygame.cashhash) || !hashcheck_cars(mygame.playercars,mygame.carshash) || !hashcheck_records(mygame.trackrecords,mygame.recordshash))
 		{
 		if(!hashcheck_int(mygame.careerracewins,mygame.racewinhash))
@@ -125,7 +124,6 @@ if(mygame.playercars != null && mygame.trackrecords != null)
 		mygame.highgraphics = false;
 		saveprogress();
 		}
-    }
 }
 
 public static void saveprogress()
@@ -151,7 +149,7 @@ public static bool hashcheck_int (int parametr, string hash)
 public static bool hashcheck_cars (List<Careerplayercarsaving> parametr, string hash)
   {
   bool result = false;
-  if(parametr.GetHashCode().ToString() == hash)
+  if(parametr != null && parametr.GetHashCode().ToString() == hash)
   	{
   	result = true;
   	}
@@ -161,7 +159,7 @@ public static bool hashcheck_cars (List<Careerplayercarsaving> parametr, string 
 public static bool hashcheck_records (List<Records> parametr, string hash)
   {
   bool result = false;
-  if(parametr.GetHashCode().ToString() == hash)
+  if(parametr != null && parametr.GetHashCode().ToString() == hash)
   	{
   	result = true;
   	}

@@ -21,6 +21,7 @@ public static class Host {
 	// One frame: Start once on each enabled script of an active object, then Update on each, then
 	// the due coroutines, then a pending LoadLevel.
 	public static void RunFrame(float seconds) {
+		Time.unscaledDeltaTime = seconds;
 		Time.deltaTime = seconds * Time.timeScale;
 		Time.time += Time.deltaTime;
 		List<MonoBehaviour> scripts = new List<MonoBehaviour>();

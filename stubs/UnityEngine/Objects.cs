@@ -20,6 +20,9 @@ public class Object {
 		foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
 	}
 
+	// Destroy above already acts at once.
+	public static void DestroyImmediate(Object obj) { Destroy(obj); }
+
 	// Copies the object with its children and components to the scene's root. Fields are copied,
 	// and references to the original's own parts point at the copy's parts. Awake runs on the copy.
 	public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {

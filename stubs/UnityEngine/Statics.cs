@@ -14,11 +14,12 @@ public static class Input {
 	public static bool GetMouseButton(int button) { return button == 0 && mouseButtonHeld; }
 }
 
-// Game time: time and deltaTime are scaled by timeScale.
+// Game time: time and deltaTime are scaled by timeScale, unscaledDeltaTime is not.
 public static class Time {
 	public static float timeScale = 1;
 	public static float time { get; internal set; }
 	public static float deltaTime { get; internal set; }
+	public static float unscaledDeltaTime { get; internal set; }
 }
 
 public static class Application {
